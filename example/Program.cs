@@ -1,0 +1,152 @@
+// The example host: plays the part of Unity's player and of the Menu and Level scene files. It
+// builds both scenes from the scripts, runs frames of a fixed step and feeds them the commands typed
+// on standard input, one a line, printing after each what the screen shows.
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+public class Program {
+	const float STEP = 0.1f;
+	
+	public static void Main (){
+		Application.scenes["Menu"] = BuildMenu;
+		Application.scenes["Level"] = BuildLevel;
+		Application.quit = false;
+		Application.Load("Menu");
+		Console.WriteLine("commands: press NAME | press X Y | release | tap NAME | click LABEL | hit TAG | enter TAG | wait SECONDS");
+		Vector2 point = new Vector2();
+		string line;
+		while(!Application.quit && (line = Console.ReadLine()) != null){
+			string[] words = line.Trim().Split(new[]{ ' ' }, 2);
+			string arg = words.Length > 1 ? words[1] : "";
+			switch(words[0]){
+			case "press":
+				point = Point(arg);
+				Touch(point, TouchPhase.Began);
+				break;
+			case "release":
+				Touch(point, TouchPhase.Ended);
+				break;
+			case "tap":
+				point = Point(arg);
+				Touch(point, TouchPhase.Began);
+				Touch(point, TouchPhase.Ended);
+				break;
+			case "click":
+				GUI.clicked = arg;
+				Application.Frame(STEP);
+				break;
+			case "hit":
+			case "enter":
+				Reach(words[0], arg);
+				Application.Frame(STEP);
+				break;
+			case "wait":
+				for(int frames = (int)Math.Round(double.Parse(arg, CultureInfo.InvariantCulture) / STEP); frames > 0 && !Application.quit; frames--){
+					Application.Frame(STEP);
+				}
+				break;
+			default:
+				Console.WriteLine("unknown command: " + line);
+				continue;
+			}
+			Show();
+		}
+	}
+	
+	static void BuildMenu (){
+		Button<ButtonStart>("Start", 540, 400);
+		Button<ButtonRate>("Rate", 540, 280);
+		Button<ButtonQuit>("Quit", 540, 160);
+		new GameObject("Menu").AddComponent<Menu>();
+		new GameObject("JavaCalls").AddComponent<JavaCalls1>();
+	}
+	
+	static void BuildLevel (){
+		GameObject truck = new GameObject("Truck");
+		truck.AddComponent<AudioSource>();
+		Truck round = truck.AddComponent<Truck>();
+		round.busControl = truck;
+		round.skin = new GUISkin();
+		round.textLevel = new GameObject("LevelText").AddComponent<GUIText>();
+		// Fields are set by name, as a scene file sets them: levelN starts at (N*10, 0, 0).
+		for(int i = 1; i <= 10; i++){
+			Transform start = new GameObject("level" + i).transform;
+			start.position = new Vector3(i * 10, 0, 0);
+			typeof(Truck).GetField("level" + i).SetValue(round, start);
+		}
+		Button<PedalGas>("Gas", 1060, 20).busControl = truck;
+		Button<PedalBrake>("Brake", 840, 20).busControl = truck;
+		Button<ButtonHorn>("Horn", 20, 20).busControl = truck;
+		Button<ButtonReset>("Reset", 20, 600).busControl = truck;
+		GameObject sounds = new GameObject("Sounds");
+		sounds.AddComponent<AudioSource>();
+		Sounds clips = sounds.AddComponent<Sounds>();
+		foreach(string clip in new[]{ "click", "success", "fail", "hit", "collect" }){
+			typeof(Sounds).GetField(clip + "Sound").SetValue(clips, new AudioClip{ name = clip });
+		}
+		new GameObject("JavaCalls").AddComponent<JavaCalls>();
+		for(int i = 0; i < 10; i++){
+			GameObject box = new GameObject("box " + i);
+			box.tag = "ParkingBox";
+			box.AddComponent<Collider>();
+			box.AddComponent<RemovePos>().parkingLevel = i;
+		}
+		new GameObject("Barrier").tag = "Barrier";
+		new GameObject("Wheel").AddComponent<Wheels>().textSpeedGear = new GameObject("SpeedGear").AddComponent<GUIText>();
+	}
+	
+	static T Button<T> (string name, float x, float y) where T : Component, new(){
+		GameObject button = new GameObject(name);
+		button.AddComponent<GUITexture>().pixelInset = new Rect(x, y, 200, 100);
+		return button.AddComponent<T>();
+	}
+	
+	// "X Y", or the centre of the button of that name.
+	static Vector2 Point (string arg){
+		string[] xy = arg.Split(' ');
+		if(xy.Length == 2){
+			return new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+		}
+		GameObject button = GameObject.Find(arg);
+		if(button == null){
+			Console.WriteLine("no button " + arg + " in the scene");
+			return new Vector2(-1, -1);
+		}
+		Rect inset = button.GetComponent<GUITexture>().pixelInset;
+		return new Vector2(inset.x + inset.width / 2, inset.y + inset.height / 2);
+	}
+	
+	static void Touch (Vector2 point, TouchPhase phase){
+		Input.touches = new[]{ new Touch{ position = point, phase = phase } };
+		Application.Frame(STEP);
+	}
+	
+	static void Reach (string command, string tag){
+		GameObject other = GameObject.FindWithTag(tag);
+		if(other == null){
+			Console.WriteLine("no " + tag + " in the scene");
+		}else if(command == "hit"){
+			Console.WriteLine("hit " + other.name);
+			GameObject.Find("Truck").SendMessage("OnCollisionEnter", new Collision{ gameObject = other });
+		}else{
+			Console.WriteLine("enter " + other.name);
+			GameObject.Find("Truck").SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
+		}
+	}
+	
+	static void Show (){
+		string[] shown = GUI.drawn.Where(text => !string.IsNullOrEmpty(text)).ToArray();
+		if(shown.Length > 0){
+			Console.WriteLine("gui: " + string.Join(" | ", shown));
+		}
+		foreach(GUIText text in UnityEngine.Object.FindObjectsOfType<GUIText>()){
+			Console.WriteLine("text: " + text.text);
+		}
+		GameObject truck = GameObject.Find("Truck");
+		if(truck != null){
+			Console.WriteLine("truck " + truck.transform.position + " wheel " + GameObject.Find("Wheel").transform.rotation);
+		}
+	}
+}

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using Xunit;
+
+public class GameTests {
+	public GameTests (){
+		// The engine's state is static: clear what a restart of the app would.
+		Truck.level = 0;
+		UnityEngine.Time.timeScale = 1;
+	}
+	
+	static string Run (string script){
+		StringWriter output = new StringWriter();
+		Console.SetIn(new StringReader(script));
+		Console.SetOut(output);
+		Program.Main();
+		return output.ToString();
+	}
+	
+	[Fact]
+	public void MenuButtonsActOnReleaseOfTheLastTouchDown (){
+		Assert.Contains("LoadLevel Level", Run("tap Start"));
+		Assert.Contains("OpenURL market://details?id=com.truck.parkingsim", Run("tap Rate"));
+		string quit = Run("tap Quit\ntap Start");
+		Assert.Contains("Application.Quit", quit);
+		Assert.DoesNotContain("LoadLevel Level", quit);
+		Assert.DoesNotContain("LoadLevel Level", Run("press Start\npress 5 5\nrelease"));
+	}
+	
+	[Fact]
+	public void LevelStartsFromItsOwnPlaceAndKeepsItsOwnBox (){
+		Truck.level = 13;
+		string output = Run("tap Start\nenter ParkingBox");
+		Assert.Contains("text: LEVEL: 14", output);
+		Assert.Contains("truck (40.0, 0.0, 0.0)", output);
+		Assert.Contains("enter box 3", output);
+	}
+	
+	[Fact]
+	public void RoundTimesOutAndPlaysAgain (){
+		string output = Run("tap Start\nclick OK, Got it\nwait 1\nwait 180\nclick PLAY AGAIN\nwait 2\nwait 180\nclick MAIN MENU");
+		int timeOut = output.IndexOf("gui: GAME OVER | Oops. Time out | [PLAY AGAIN] | [MAIN MENU]");
+		Assert.InRange(output.IndexOf("gui: 179 secs"), 0, timeOut);
+		Assert.True(output.IndexOf("gui: 178 secs", timeOut) > timeOut);
+		Assert.EndsWith("LoadLevel Menu", output.Trim());
+	}
+	
+	[Fact]
+	public void BarrierHitFailsTwoSecondsLater (){
+		string round = "tap Start\nclick OK, Got it\nhit Barrier\nwait ";
+		string early = Run(round + "1.8");
+		Assert.Contains("sound: hit", early);
+		Assert.DoesNotContain("GAME OVER", early);
+		string output = Run(round + "2.1");
+		Assert.Contains("sound: fail", output);
+		Assert.Contains("gui: GAME OVER | Oops, you hit a barrier", output);
+		Assert.Contains("Android callShowInterstitialAd()", output);
+	}
+	
+	[Fact]
+	public void ParkingSucceedsAfterFiveSecondsWithoutABarrier (){
+		string round = "tap Start\nclick OK, Got it\nenter ParkingBox\n";
+		string output = Run(round + "wait 5.1");
+		Assert.Contains("sound: collect", output);
+		Assert.Contains("sound: success", output);
+		Assert.Contains("gui: CONGRATS", output);
+		Assert.Contains("Android callShowInterstitialAd()", output);
+		Assert.DoesNotContain("CONGRATS", Run(round + "hit Barrier\nwait 5.1"));
+	}
+	
+	[Fact]
+	public void EachSceneShowsTheBanner (){
+		string output = Run("tap Start\nwait 0.1");
+		Assert.Equal(2, output.Split("Android callShowBannerAd(True)").Length - 1);
+	}
+}
