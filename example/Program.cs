@@ -94,7 +94,11 @@ public class Program {
 			box.AddComponent<RemovePos>().parkingLevel = i;
 		}
 		new GameObject("Barrier").tag = "Barrier";
-		new GameObject("Wheel").AddComponent<Wheels>().textSpeedGear = new GameObject("SpeedGear").AddComponent<GUIText>();
+		// BusControl comes after Truck so that its Start runs second.
+		BusControl bus = truck.AddComponent<BusControl>();
+		bus.textSpeedGear = new GameObject("SpeedGear").AddComponent<GUIText>();
+		bus.hornSound = new AudioClip{ name = "horn" };
+		new GameObject("Wheel").AddComponent<Wheels>().textSpeedGear = bus.textSpeedGear;
 	}
 	
 	static T Button<T> (string name, float x, float y) where T : Component, new(){

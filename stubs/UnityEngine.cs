@@ -111,6 +111,11 @@ namespace UnityEngine {
 		public void Rotate (Vector3 eulerAngles){
 			rotation = rotation * Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z);
 		}
+		
+		// Moves along the transform's own axes.
+		public void Translate (Vector3 translation){
+			position = position + rotation * translation;
+		}
 	}
 	
 	public struct Vector2 {
@@ -121,6 +126,7 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3 (float x, float y, float z){ this.x = x; this.y = y; this.z = z; }
+		public static Vector3 operator + (Vector3 a, Vector3 b){ return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		
 		public override string ToString (){
 			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
@@ -145,6 +151,12 @@ namespace UnityEngine {
 		public static Quaternion operator * (Quaternion a, Quaternion b){
 			return new Quaternion(a.w*b.x + a.x*b.w + a.y*b.z - a.z*b.y, a.w*b.y + a.y*b.w + a.z*b.x - a.x*b.z,
 				a.w*b.z + a.z*b.w + a.x*b.y - a.y*b.x, a.w*b.w - a.x*b.x - a.y*b.y - a.z*b.z);
+		}
+		
+		// Rotates v: v + 2w(u x v) + 2u x (u x v), with u the vector part.
+		public static Vector3 operator * (Quaternion q, Vector3 v){
+			float tx = 2 * (q.y*v.z - q.z*v.y), ty = 2 * (q.z*v.x - q.x*v.z), tz = 2 * (q.x*v.y - q.y*v.x);
+			return new Vector3(v.x + q.w*tx + q.y*tz - q.z*ty, v.y + q.w*ty + q.z*tx - q.x*tz, v.z + q.w*tz + q.x*ty - q.y*tx);
 		}
 		
 		public override string ToString (){
@@ -206,6 +218,14 @@ namespace UnityEngine {
 	
 	public class Input {
 		public static Touch[] touches = new Touch[0];
+	}
+	
+	public class Mathf {
+		public static float Abs (float f){ return Math.Abs(f); }
+		
+		public static float MoveTowards (float current, float target, float maxDelta){
+			return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
+		}
 	}
 	
 	public class Time {

@@ -69,6 +69,16 @@ public class GameTests {
 	}
 	
 	[Fact]
+	public void PedalsDriveTheTruckAndTheButtonsReachIt (){
+		string output = Run("tap Start\nclick OK, Got it\npress Gas\nwait 1\nrelease\npress Brake\nwait 3\nrelease\ntap Horn\ntap Reset");
+		int forward = output.IndexOf("text: 20 km/h D\ntruck (10.0, 0.0, 3.1) wheel (0.0, -0.8, 0.0, 0.6)");
+		int backward = output.IndexOf("text: 15 km/h R\ntruck (10.0, 0.0, -2.8) wheel (0.0, 0.4, 0.0, 0.9)");
+		Assert.InRange(forward, 0, backward);
+		Assert.Contains("sound: horn", output);
+		Assert.EndsWith("text: 0 km/h N\ntruck (10.0, 0.0, 0.0) wheel (0.0, 0.7, 0.0, 0.7)", output.Trim());
+	}
+	
+	[Fact]
 	public void EachSceneShowsTheBanner (){
 		string output = Run("tap Start\nwait 0.1");
 		Assert.Equal(2, output.Split("Android callShowBannerAd(True)").Length - 1);
