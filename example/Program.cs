@@ -14,7 +14,7 @@ public class Program {
 		Application.scenes["Level"] = BuildLevel;
 		Application.quit = false;
 		Application.Load("Menu");
-		Console.WriteLine("commands: press NAME | press X Y | release | tap NAME | click LABEL | hit TAG | enter TAG | wait SECONDS");
+		Console.WriteLine("commands: press NAME | press X Y | release | tap NAME | click LABEL | back | hit TAG | enter TAG | wait SECONDS");
 		Vector2 point = new Vector2();
 		string line;
 		while(!Application.quit && (line = Console.ReadLine()) != null){
@@ -35,6 +35,10 @@ public class Program {
 				break;
 			case "click":
 				GUI.clicked = arg;
+				Application.Frame(STEP);
+				break;
+			case "back":
+				Input.keyDown = KeyCode.Escape;
 				Application.Frame(STEP);
 				break;
 			case "hit":

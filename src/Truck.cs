@@ -136,6 +136,11 @@ public class Truck : MonoBehaviour {
 				state = GAME_OVER;
 			}
 		}
+		// The back key pauses the round and asks before leaving it.
+		if(state == GAME && Input.GetKeyDown(KeyCode.Escape)){
+			Time.timeScale = 0;
+			state = CONFIRM_QUIT;
+		}
 	}
 	
 	void OnGUI(){
@@ -203,13 +208,11 @@ public class Truck : MonoBehaviour {
 			GUI.Label(new Rect(Screen.width*.5f-250f, rect.y+(rect.height*.4f), 500, 100),objLine4);
 			if(GUI.Button(new Rect(Screen.width*.5f -100f, rect.y+(rect.height*.35f), 200f, 80f), "NEXT LEVEL")){
 				Sounds.playClickSound = true;
-				// Goes back to PRE_GAME so the instructions show again. startPos is not recomputed
-				// until the scene restarts, even though level changes here.
-				state = 0;
-				startTime = MAXTIME;
+				// Reloads the scene, so that Truck.Start and RemovePos set up the new level and the
+				// instructions show again.
 				level++;
-				busControl.SendMessage("Reset");
 				JavaCalls.isInterstitialAdShowing = false;
+				Application.LoadLevel("Level");
 			}
 			if(GUI.Button(new Rect(Screen.width*.5f -100f, rect.y+(rect.height*.65f), 200f, 80f), "MAIN MENU")){
 				Sounds.playClickSound = true;
@@ -225,10 +228,12 @@ public class Truck : MonoBehaviour {
 	
 			if(GUI.Button(new Rect(Screen.width*.3f -100f, rect.y+(rect.height*.45f), 200, 80), "YES")){
 				Sounds.playClickSound = true;
+				// The time scale outlives the scene, so it is restored before leaving.
+				Time.timeScale = 1;
 				Application.LoadLevel("Menu");
 			}
 			if(GUI.Button(new Rect(Screen.width*.7f -100f, rect.y+(rect.height*.45f), 200, 80), "NO")){
-				// Restores time scale; pausing is assumed to have set it to 0.
+				// Restores time scale, which the back key set to 0.
 				Time.timeScale = 1;
 				Sounds.playClickSound = true;
 				state = GAME;

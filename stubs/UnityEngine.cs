@@ -216,8 +216,13 @@ namespace UnityEngine {
 		public TouchPhase phase;
 	}
 	
+	public enum KeyCode { None = 0, Escape = 27 }
+	
 	public class Input {
 		public static Touch[] touches = new Touch[0];
+		internal static KeyCode keyDown;
+		
+		public static bool GetKeyDown (KeyCode key){ return key == keyDown; }
 	}
 	
 	public class Mathf {
@@ -280,6 +285,7 @@ namespace UnityEngine {
 			Broadcast("OnGUI");
 			Input.touches = new Touch[0];
 			GUI.clicked = null;
+			Input.keyDown = KeyCode.None;
 			if(pending != null){
 				Load(pending);
 			}

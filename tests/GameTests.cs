@@ -69,6 +69,26 @@ public class GameTests {
 	}
 	
 	[Fact]
+	public void BackPausesTheRoundUntilNoOrYes (){
+		string output = Run("tap Start\nclick OK, Got it\nwait 1\nback\nwait 5\nclick NO\nwait 1");
+		Assert.Contains("gui: GO TO MAIN MENU? | [YES] | [NO]", output);
+		Assert.Contains("gui: 178 secs", output);
+		output = Run("tap Start\nclick OK, Got it\nback\nclick YES\ntap Start\nclick OK, Got it\nwait 1");
+		Assert.Contains("LoadLevel Menu", output);
+		Assert.Contains("gui: 179 secs", output);
+	}
+	
+	[Fact]
+	public void NextLevelLoadsTheNewLevel (){
+		string output = Run("tap Start\nclick OK, Got it\nenter ParkingBox\nwait 5.1\nclick NEXT LEVEL\nenter ParkingBox");
+		string next = output.Substring(output.LastIndexOf("LoadLevel Level"));
+		Assert.Contains("text: LEVEL: 2", next);
+		Assert.Contains("gui: HOW TO PLAY", next);
+		Assert.Contains("truck (20.0, 0.0, 0.0)", next);
+		Assert.Contains("enter box 1", next);
+	}
+	
+	[Fact]
 	public void PedalsDriveTheTruckAndTheButtonsReachIt (){
 		string output = Run("tap Start\nclick OK, Got it\npress Gas\nwait 1\nrelease\npress Brake\nwait 3\nrelease\ntap Horn\ntap Reset");
 		int forward = output.IndexOf("text: 20 km/h D\ntruck (10.0, 0.0, 3.1) wheel (0.0, -0.8, 0.0, 0.6)");
