@@ -2,6 +2,7 @@
 // builds both scenes from the scripts, runs frames of a fixed step and feeds them the commands typed
 // on standard input, one a line, printing after each what the screen shows.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -14,24 +15,29 @@ public class Program {
 		Application.scenes["Level"] = BuildLevel;
 		Application.quit = false;
 		Application.Load("Menu");
-		Console.WriteLine("commands: press NAME | press X Y | release | tap NAME | click LABEL | back | hit TAG | enter TAG | wait SECONDS");
-		Vector2 point = new Vector2();
+		Console.WriteLine("commands: press NAME | press X Y | release [NAME | X Y] | tap NAME | click LABEL | back | hit TAG | enter TAG | wait SECONDS");
+		// The touches that are held, each with its own finger.
+		List<Touch> held = new List<Touch>();
+		int fingers = 0;
 		string line;
 		while(!Application.quit && (line = Console.ReadLine()) != null){
 			string[] words = line.Trim().Split(new[]{ ' ' }, 2);
 			string arg = words.Length > 1 ? words[1] : "";
 			switch(words[0]){
 			case "press":
-				point = Point(arg);
-				Touch(point, TouchPhase.Began);
+				held.Add(new Touch{ fingerId = fingers++, position = Point(arg) });
+				Touch(held.Last(), TouchPhase.Began);
 				break;
 			case "release":
-				Touch(point, TouchPhase.Ended);
+				// The touch held over NAME or X Y, or else the latest.
+				Touch touch = arg == "" ? held.LastOrDefault() : held.Find(other => other.position.Equals(Point(arg)));
+				held.Remove(touch);
+				Touch(touch, TouchPhase.Ended);
 				break;
 			case "tap":
-				point = Point(arg);
-				Touch(point, TouchPhase.Began);
-				Touch(point, TouchPhase.Ended);
+				Touch tap = new Touch{ fingerId = fingers++, position = Point(arg) };
+				Touch(tap, TouchPhase.Began);
+				Touch(tap, TouchPhase.Ended);
 				break;
 			case "click":
 				GUI.clicked = arg;
@@ -126,8 +132,9 @@ public class Program {
 		return new Vector2(inset.x + inset.width / 2, inset.y + inset.height / 2);
 	}
 	
-	static void Touch (Vector2 point, TouchPhase phase){
-		Input.touches = new[]{ new Touch{ position = point, phase = phase } };
+	static void Touch (Touch touch, TouchPhase phase){
+		touch.phase = phase;
+		Input.touches = new[]{ touch };
 		Application.Frame(STEP);
 	}
 	

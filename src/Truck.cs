@@ -187,10 +187,11 @@ public class Truck : MonoBehaviour {
 			if(GUI.Button(new Rect(Screen.width*.5f -100f, rect.y+(rect.height*.35f), 200f, 80f), "PLAY AGAIN")){
 				Sounds.playClickSound = true;
 				state = GAME;
-				// The truck is put back by sending "Reset" to busControl; the time and the barrier
-				// flag are reset here.
+				// The truck is put back by sending "Reset" to busControl; the time, the barrier
+				// flag and the checks still pending from the last try are reset here.
 				startTime = MAXTIME;
 				hitBarrier = false;
+				StopAllCoroutines();
 				busControl.SendMessage("Reset");
 				JavaCalls.isInterstitialAdShowing = false;
 			}
@@ -265,16 +266,18 @@ public class Truck : MonoBehaviour {
 	IEnumerator ConfirmFail() {
 			// The 2-second delay lets the crash play out before Game Over.
 			yield return new WaitForSeconds(2);
+			// A round already won stays won.
+			if(state == SUCCESS) yield break;
 			Sounds.playFailSound = true;
 			state = GAME_OVER;
 			JavaCalls.showInterstitialAds = true;
 	}
 	
 	IEnumerator ConfirmSuccess() {
-			// The truck must not hit a barrier during the 5 seconds after entering the box; if it
-			// does, success is skipped. Leaving the box again is not checked.
+			// The truck must not hit a barrier during the 5 seconds after entering the box, and the
+			// round must still be on; else success is skipped. Leaving the box again is not checked.
 			yield return new WaitForSeconds(5);
-			if(!hitBarrier){
+			if(!hitBarrier && state == GAME){
 				Sounds.playSuccessSound = true;
 				state = SUCCESS;
 				JavaCalls.showInterstitialAds = true;

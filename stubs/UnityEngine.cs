@@ -80,8 +80,8 @@ namespace UnityEngine {
 	}
 	
 	public class MonoBehaviour : Component {
-		// Suspended coroutines with the scaled time at which each resumes.
-		internal static List<KeyValuePair<float, IEnumerator>> routines = new List<KeyValuePair<float, IEnumerator>>();
+		// Suspended coroutines with the scaled time at which each resumes and the behaviour that runs it.
+		internal static List<(float time, IEnumerator routine, MonoBehaviour owner)> routines = new List<(float, IEnumerator, MonoBehaviour)>();
 		
 		public static void print (object message){
 			Console.WriteLine(message);
@@ -91,10 +91,14 @@ namespace UnityEngine {
 			Resume(routine);
 		}
 		
-		internal static void Resume (IEnumerator routine){
+		public void StopAllCoroutines (){
+			routines.RemoveAll(routine => routine.owner == this);
+		}
+		
+		internal void Resume (IEnumerator routine){
 			if(routine.MoveNext()){
 				WaitForSeconds wait = routine.Current as WaitForSeconds;
-				routines.Add(new KeyValuePair<float, IEnumerator>(Time.time + (wait == null ? 0 : wait.seconds), routine));
+				routines.Add((Time.time + (wait == null ? 0 : wait.seconds), routine, this));
 			}
 		}
 	}
@@ -212,6 +216,7 @@ namespace UnityEngine {
 	public enum TouchPhase { Began, Ended }
 	
 	public struct Touch {
+		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -276,10 +281,9 @@ namespace UnityEngine {
 			Time.time += Time.deltaTime;
 			GUI.drawn.Clear();
 			Broadcast("Update");
-			foreach(KeyValuePair<float, IEnumerator> routine in MonoBehaviour.routines.ToArray()){
-				if(routine.Key <= Time.time){
-					MonoBehaviour.routines.Remove(routine);
-					MonoBehaviour.Resume(routine.Value);
+			foreach(var routine in MonoBehaviour.routines.ToArray()){
+				if(routine.time <= Time.time && MonoBehaviour.routines.Remove(routine)){
+					routine.owner.Resume(routine.routine);
 				}
 			}
 			Broadcast("OnGUI");

@@ -66,6 +66,9 @@ public class GameTests {
 		Assert.Contains("gui: CONGRATS", output);
 		Assert.Contains("Android callShowInterstitialAd()", output);
 		Assert.DoesNotContain("CONGRATS", Run(round + "hit Barrier\nwait 5.1"));
+		// A check still pending when the round ends, or when it is played again, wins nothing.
+		Assert.DoesNotContain("CONGRATS", Run("tap Start\nclick OK, Got it\nwait 177\nenter ParkingBox\nwait 5"));
+		Assert.DoesNotContain("CONGRATS", Run(round + "hit Barrier\nwait 2.1\nclick PLAY AGAIN\nwait 3"));
 	}
 	
 	[Fact]
@@ -96,6 +99,10 @@ public class GameTests {
 		Assert.InRange(forward, 0, backward);
 		Assert.Contains("sound: horn", output);
 		Assert.EndsWith("text: 0 km/h N\ntruck (10.0, 0.0, 0.0) wheel (0.0, 0.7, 0.0, 0.7)", output.Trim());
+		// Each pedal is let go by the touch that pressed it, whatever touches begin in between.
+		output = Run("tap Start\nclick OK, Got it\npress Gas\npress Brake\nrelease Gas\nwait 2\ntap Horn\nrelease Brake\nwait 3");
+		Assert.Contains("text: 15 km/h R", output);
+		Assert.Contains("text: 0 km/h N", output.Substring(output.LastIndexOf("sound: horn")));
 	}
 	
 	[Fact]
