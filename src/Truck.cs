@@ -26,8 +26,7 @@ public class Truck : MonoBehaviour {
 	private const int GAME = 1;
 	private const int SUCCESS = 2;
 	/// <summary>
-	/// The state values are not consecutive (3 is unused); code compares state against these
-	/// numbers directly.
+	/// The state values are not consecutive (3 is unused).
 	/// </summary>
 	private const int GAME_OVER = 4;
 	private const int CONFIRM_QUIT = 5;
@@ -62,7 +61,6 @@ public class Truck : MonoBehaviour {
 	void Start () {
 		float boxWidth = Screen.width * .8f;
 		float boxHeight = Screen.height * .7f;
-		float x = (Screen.width/2)-(boxWidth/2);
 		// A 200×60 timer label, centred horizontally and a third of the way down the screen.
 		timerRect = new Rect(Screen.width/2 - 100,Screen.height/3,200,60);
 		// A dialog box taking 80% of the width and 70% of the height, centred; for 1280×720 this
@@ -125,8 +123,8 @@ public class Truck : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// 1 is GAME; the timer only runs while the round is being played.
-		if(state == 1){
+		// The timer only runs while the round is being played.
+		if(state == GAME){
 			startTime -= Time.deltaTime;
 			// The {0:0} format rounds to whole seconds, so 0.4 shows as "0 secs".
 			currentTime = string.Format("{0:0} secs", startTime );
