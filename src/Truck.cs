@@ -50,7 +50,7 @@ public class Truck : MonoBehaviour {
 	private string objLine4;
 	private string currentTime;
 	private bool hitBarrier;
-	private float startTime = MAXTIME;
+	private float timeLeft = MAXTIME;
 	private Vector3 startPos;
 	
 	private int internalLevel;
@@ -125,12 +125,12 @@ public class Truck : MonoBehaviour {
 		
 		// The timer only runs while the round is being played.
 		if(state == GAME){
-			startTime -= Time.deltaTime;
+			timeLeft -= Time.deltaTime;
 			// The {0:0} format rounds to whole seconds, so 0.4 shows as "0 secs".
-			currentTime = string.Format("{0:0} secs", startTime );
-			if(startTime <= 0){
+			currentTime = string.Format("{0:0} secs", timeLeft );
+			if(timeLeft <= 0){
 				// Clamped to 0 so the GAME_OVER screen can tell a timeout from a barrier hit.
-				startTime = 0;
+				timeLeft = 0;
 				state = GAME_OVER;
 			}
 		}
@@ -171,7 +171,7 @@ public class Truck : MonoBehaviour {
 			
 			// A zero time means the round timed out; any other GAME_OVER came from hitting a
 			// barrier.
-			if(startTime<=0){
+			if(timeLeft<=0){
 				objLine1 = "Oops. Time out";
 			}else{
 				objLine1 = "Oops, you hit a barrier";
@@ -187,7 +187,7 @@ public class Truck : MonoBehaviour {
 				state = GAME;
 				// The truck is put back by sending "Reset" to busControl; the time, the barrier
 				// flag and the checks still pending from the last try are reset here.
-				startTime = MAXTIME;
+				timeLeft = MAXTIME;
 				hitBarrier = false;
 				StopAllCoroutines();
 				busControl.SendMessage("Reset");
