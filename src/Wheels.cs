@@ -9,10 +9,10 @@ public class Wheels : MonoBehaviour
 		
 		// The last whitespace-separated word of the speed/gear text is read as the gear: "R" spins
 		// the wheels backward, "N" leaves them still, and anything else spins them forward.
-		string[] array = textSpeedGear.text.Split();
+		string[] words = textSpeedGear.text.Split();
 		
 		
-		string last = array[array.Length-1];
+		string last = words[words.Length-1];
 		if(!last.Equals("R")  && !last.Equals("N")){
 			// The wheels turn at 100 degrees per second regardless of speed.
 			transform.Rotate(new Vector3(0,-Time.deltaTime*100,0));
